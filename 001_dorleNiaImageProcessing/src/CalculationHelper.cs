@@ -36,10 +36,10 @@ namespace dorleNia.ImageProcessing
             var bitmapInPL = new Bitmap(bitmap);
 
             var bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadOnly, bitmap.PixelFormat);
-            var bitmapInPLData = bitmapInPL.LockBits(new Rectangle(0, 0, bitmapInPL.Width, bitmapInPL.Height), ImageLockMode.ReadOnly, bitmapInPL.PixelFormat);
+            var bitmapInPLData = bitmapInPL.LockBits(new Rectangle(0, 0, bitmapInPL.Width, bitmapInPL.Height), ImageLockMode.ReadWrite, bitmapInPL.PixelFormat);
 
-            // Both wrappers are built on ReadOnly locks. SetPixel on the copy writes straight into
-            // the locked memory, which is copied back on UnlockBits.
+            // The input is locked ReadOnly, the copy ReadWrite: SetPixel on the copy writes
+            // straight into the locked memory, which is copied back on UnlockBits.
             var unBitmapData = new UnmanagedImage(bitmapData);
             var unBitmapInPLData = new UnmanagedImage(bitmapInPLData);
 

@@ -797,7 +797,7 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap grayBitmap = Grayscale.CommonAlgorithms.BT709.Apply(bitmap);
 
             BitmapData dataGray = grayBitmap.LockBits(new Rectangle(0, 0, grayBitmap.Width, grayBitmap.Height), ImageLockMode.ReadOnly, grayBitmap.PixelFormat);
-            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, bitmap.PixelFormat);
 
             UnmanagedImage image = new UnmanagedImage(dataGray);
             UnmanagedImage output = new UnmanagedImage(data);
@@ -952,7 +952,7 @@ namespace dorleNia.ImageProcessing
 
             BitmapData dataout = outputimage.LockBits(new Rectangle(0, 0,
             outputimage.Width, outputimage.Height),
-            ImageLockMode.ReadOnly,
+            ImageLockMode.ReadWrite,
            outputimage.PixelFormat);
 
             BitmapData data = bitmap.LockBits(new Rectangle(0, 0,
@@ -1049,7 +1049,7 @@ namespace dorleNia.ImageProcessing
             
 
             BitmapData istData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadOnly, bitmap.PixelFormat);
-             BitmapData outData = outputimage.LockBits(new Rectangle(0, 0, outputimage.Width, outputimage.Height), ImageLockMode.ReadOnly, outputimage.PixelFormat); 
+             BitmapData outData = outputimage.LockBits(new Rectangle(0, 0, outputimage.Width, outputimage.Height), ImageLockMode.ReadWrite, outputimage.PixelFormat); 
         
             UnmanagedImage image = new UnmanagedImage(istData);
             UnmanagedImage imageout = new UnmanagedImage(outData);
