@@ -256,8 +256,8 @@ namespace dorleNia.ImageProcessing.MPOImage
             String dir = Path.GetDirectoryName(filename);
             String file = Path.GetFileNameWithoutExtension(filename);
 
-            String fileLeft = dir + "\\" + file + ".jpl";
-            String fileRight = dir + "\\" + file + ".jpr";
+            String fileLeft = dir + Path.DirectorySeparatorChar + file + ".jpl";
+            String fileRight = dir + Path.DirectorySeparatorChar + file + ".jpr";
 
             Bitmap bitmapL = LoadBitmapUnlocked(fileLeft);
             Bitmap bitmapR = LoadBitmapUnlocked(fileRight);
@@ -278,8 +278,8 @@ namespace dorleNia.ImageProcessing.MPOImage
             String dir = Path.GetDirectoryName(filename);
             String file = Path.GetFileNameWithoutExtension(filename);
 
-            String fileLeft = dir + "\\" + file + ".jpl";
-            String fileRight = dir + "\\" + file + ".jpr";
+            String fileLeft = dir + Path.DirectorySeparatorChar + file + ".jpl";
+            String fileRight = dir + Path.DirectorySeparatorChar + file + ".jpr";
 
             if (!File.Exists(fileLeft) || !File.Exists(fileRight)) result = false;
 
@@ -397,8 +397,8 @@ namespace dorleNia.ImageProcessing.MPOImage
                 String dir = Path.GetDirectoryName(filename);
                 String file = Path.GetFileNameWithoutExtension(filename);
 
-                String fileLeft = dir + "\\" + file + ".jpl";
-                String fileRight = dir + "\\" + file + ".jpr";
+                String fileLeft = dir + Path.DirectorySeparatorChar + file + ".jpl";
+                String fileRight = dir + Path.DirectorySeparatorChar + file + ".jpr";
 
                 Bitmap bitmapL = (Bitmap)leftImage;
                 Bitmap bitmapR = (Bitmap)rightImage;
