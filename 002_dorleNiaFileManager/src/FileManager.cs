@@ -155,7 +155,18 @@ namespace dorleNia.FileManager
 
         public static string ExtractFileNameImport(string filename)
         {
-            return string.Empty;
+            string entrance = string.Empty;
+            try
+            {
+                // Index 6 is the original file name embedded by SaveImage. For a name without
+                // it, this slot holds the extension token.
+                string[] strings = filename.Split(new char[] { '(', ',', ')', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                entrance = strings[6];
+                if (entrance == ".png" || entrance == ".jpg") entrance = string.Empty;
+            }
+            catch { }
+
+            return entrance;
         }
 
         public static int GetLane(string filename)
@@ -224,25 +235,25 @@ namespace dorleNia.FileManager
         {
             // A trailing separator would make the last part empty. The four Get*FromDirectory
             // helpers expect a path without one, ending in date\process\slide\name.
-            string[] parts = directory.Split( new char[]{'\\'}, StringSplitOptions.None);
+            string[] parts = directory.Split( new char[]{'\\', Path.DirectorySeparatorChar}, StringSplitOptions.None);
             return parts[parts.Length - 1];
         }
 
         public static string GetSlideFromDirectory(string directory)
         {
-            string[] parts = directory.Split(new char[] { '\\' }, StringSplitOptions.None);
+            string[] parts = directory.Split(new char[] { '\\', Path.DirectorySeparatorChar }, StringSplitOptions.None);
             return parts[parts.Length - 2];
         }
 
         public static string GetProcessFromDirectory(string directory)
         {
-            string[] parts = directory.Split(new char[] { '\\' }, StringSplitOptions.None);
+            string[] parts = directory.Split(new char[] { '\\', Path.DirectorySeparatorChar }, StringSplitOptions.None);
             return parts[parts.Length - 3];
         }
 
         public static string GetDateFromDirectory(string directory)
         {
-            string[] parts = directory.Split(new char[] { '\\' }, StringSplitOptions.None);
+            string[] parts = directory.Split(new char[] { '\\', Path.DirectorySeparatorChar }, StringSplitOptions.None);
             return parts[parts.Length - 4];
         }
 
@@ -254,7 +265,7 @@ namespace dorleNia.FileManager
         public static string CreateResultFilenameFromDirectory(string directory)
         {
             if (!Directory.Exists(directory)) return string.Empty;
-            string[] parts = directory.Split(new char[] { '\\' }, StringSplitOptions.None);
+            string[] parts = directory.Split(new char[] { '\\', Path.DirectorySeparatorChar }, StringSplitOptions.None);
             string date = parts[parts.Length - 5];
             string process = parts[parts.Length - 4];
             string slide = parts[parts.Length - 3];
@@ -322,7 +333,7 @@ namespace dorleNia.FileManager
                 {
                     string newFilename = Path.GetFileNameWithoutExtension(file);
 
-                    using (System.Drawing.Image image = System.Drawing.Image.FromFile(file))
+                    using (System.Drawing.Image image = System.Drawing.Image.FromFile(file.Replace('\\', Path.DirectorySeparatorChar)))
                     {
                         ImageCodecInfo jpgEncoder = GetEncoder(ImageFormat.Jpeg);
 
@@ -334,7 +345,7 @@ namespace dorleNia.FileManager
                         // The cast assumes FromFile returned a Bitmap, which holds for raster
                         // files such as PNG.
                         Bitmap bitmap = (Bitmap)image;
-                        bitmap.Save(path + newFilename + ".jpg", jpgEncoder, myEncoderParameters);
+                        bitmap.Save((path + newFilename + ".jpg").Replace('\\', Path.DirectorySeparatorChar), jpgEncoder, myEncoderParameters);
                     }
                     // The delete comes after the using block, because FromFile keeps the file
                     // locked until the image is disposed.
@@ -436,7 +447,7 @@ namespace dorleNia.FileManager
                 EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, 90L);
                 myEncoderParameters.Param[0] = myEncoderParameter;
                 Bitmap bitmap = (Bitmap)image;
-                bitmap.Save(filename, jpgEncoder, myEncoderParameters);
+                bitmap.Save(filename.Replace('\\', Path.DirectorySeparatorChar), jpgEncoder, myEncoderParameters);
             }
             else
             {
@@ -447,7 +458,7 @@ namespace dorleNia.FileManager
                     try
                     {
                         Bitmap bitmap = (Bitmap)image;
-                        bitmap.Save(filename, ImageFormat.Png);
+                        bitmap.Save(filename.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
                     }
                     catch
                     {
@@ -473,23 +484,31 @@ namespace dorleNia.FileManager
                 }
                 try
                 {
-                    // The PNG is reopened through WPF so magnification can be written into its
-                    // metadata without re-encoding the pixels.
-                    Stream imageStreamSource = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-                    PngBitmapDecoder decoder = new PngBitmapDecoder(imageStreamSource, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
-                    BitmapFrame bitmapFrame = decoder.Frames[0];
-                    InPlaceBitmapMetadataWriter inPlaceBitmapMetadataWriter = bitmapFrame.CreateInPlaceBitmapMetadataWriter();
-                    // TrySave reports whether the in-place writer can update this file. Only then
-                    // is the magnification query set. Any failure is ignored and leaves the image
-                    // saved without it.
-                    if (inPlaceBitmapMetadataWriter.TrySave() == true)
-                    {
-                        inPlaceBitmapMetadataWriter.SetQuery("/Text/Magnification", magnification.ToString());
-                    }
-                    imageStreamSource.Close();
+                    writeMagnification(filename, magnification);
                 }
                 catch { }
             }
+        }
+
+        /// <summary>
+        /// The PNG is reopened through WPF so magnification can be written into its metadata
+        /// without re-encoding the pixels. Kept apart from SaveImage, so that where WPF cannot be
+        /// loaded only this step fails and the saved image stays.
+        /// </summary>
+        private static void writeMagnification(string filename, double magnification)
+        {
+            Stream imageStreamSource = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+            PngBitmapDecoder decoder = new PngBitmapDecoder(imageStreamSource, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+            BitmapFrame bitmapFrame = decoder.Frames[0];
+            InPlaceBitmapMetadataWriter inPlaceBitmapMetadataWriter = bitmapFrame.CreateInPlaceBitmapMetadataWriter();
+            // TrySave reports whether the in-place writer can update this file. Only then
+            // is the magnification query set. Any failure is ignored and leaves the image
+            // saved without it.
+            if (inPlaceBitmapMetadataWriter.TrySave() == true)
+            {
+                inPlaceBitmapMetadataWriter.SetQuery("/Text/Magnification", magnification.ToString());
+            }
+            imageStreamSource.Close();
         }
 
         /// <summary>
@@ -513,7 +532,7 @@ namespace dorleNia.FileManager
                 EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, 90L);
                 myEncoderParameters.Param[0] = myEncoderParameter;
                 Bitmap bitmap = (Bitmap)image;
-                bitmap.Save(filename, jpgEncoder, myEncoderParameters);
+                bitmap.Save(filename.Replace('\\', Path.DirectorySeparatorChar), jpgEncoder, myEncoderParameters);
             }
             else
             {
@@ -521,16 +540,8 @@ namespace dorleNia.FileManager
                 {
                     filename += ".png";
                     Bitmap bitmap = (Bitmap)image;
-                    bitmap.Save(filename, ImageFormat.Png);
-                    Stream imageStreamSource = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-                    PngBitmapDecoder decoder = new PngBitmapDecoder(imageStreamSource, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
-                    BitmapFrame bitmapFrame = decoder.Frames[0];
-                    InPlaceBitmapMetadataWriter inPlaceBitmapMetadataWriter = bitmapFrame.CreateInPlaceBitmapMetadataWriter();
-                    if (inPlaceBitmapMetadataWriter.TrySave() == true)
-                    {
-                        inPlaceBitmapMetadataWriter.SetQuery("/Text/Magnification", magnification.ToString());
-                    }
-                    imageStreamSource.Close();
+                    bitmap.Save(filename.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
+                    writeMagnification(filename, magnification);
                 }
                 catch { }
             }

@@ -93,7 +93,8 @@ namespace dorleNia.FileManager{
 		/// Updates the slide list.
 		/// </summary>
 		public void UpdateSlideList(){
-			
+			string imagesDatFilename = fileManagerCreateDirectoryFile();
+			fileMamagerFillDirectories(imagesDatFilename);
 		}
 		
 		/// <summary>
@@ -153,7 +154,7 @@ namespace dorleNia.FileManager{
 								// Slides" box is checked; unarchived slides are always listed.
 								if ((archive &includeArchive) || (!archive) ){
 									// Each line ends with a ';', so Split in the reader yields an
-									// eighth, empty field for every data row.
+									// eighth, empty field for every data row, which the reader drops.
 									fileFilenameList.WriteLine(dirDateName+dirProcessName+dirSlidetypeName+dirNameName+count +";"+resultDoneString+";"+archiveString+";" );
 								}
 							}
@@ -192,6 +193,8 @@ namespace dorleNia.FileManager{
 			while(!srt.EndOfStream){
                 s = srt.ReadLine();
                 columnarray = s.Split(';');
+                // Only as many fields as the grid has columns: the trailing ';' gives an extra one.
+                Array.Resize(ref columnarray, dgvFileManager.ColumnCount);
                 dgvFileManager.Rows.Add(columnarray);
 			}
 			srt.Close();
@@ -334,7 +337,7 @@ namespace dorleNia.FileManager{
 				string filename = item.SubItems[0].Text;
 				string path = item.SubItems[3].Text;
 				// Image.FromFile keeps the file open until the image is disposed.
-				pbFileManager.Image = Image.FromFile(path+filename);
+				pbFileManager.Image = Image.FromFile((path+filename).Replace('\\', Path.DirectorySeparatorChar));
 				
 				string nameOfImage = filename;
 				string lane = FileManager.ExtractLane(filename);
