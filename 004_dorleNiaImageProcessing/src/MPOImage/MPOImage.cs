@@ -519,7 +519,9 @@ namespace dorleNia.ImageProcessing.MPOImage
             Rectangle destRect = new Rectangle(0, 0, width, height);
             Bitmap destImage = new Bitmap(width, height);
 
-            destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // libgdiplus reports 0 DPI for a bitmap made in memory, which SetResolution refuses.
+            if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
             using (var graphics = Graphics.FromImage(destImage))
             {
@@ -658,8 +660,8 @@ namespace dorleNia.ImageProcessing.MPOImage
 
         public void flipHorizontal()
         {
-            images[0].RotateFlip(RotateFlipType.RotateNoneFlipX);
-            images[1].RotateFlip(RotateFlipType.RotateNoneFlipX);
+            mirror(images[0], true);
+            mirror(images[1], true);
 
             this.leftImage = images[0];
             this.rightImage = images[1];
@@ -674,14 +676,37 @@ namespace dorleNia.ImageProcessing.MPOImage
 
         public void flipVertical()
         {
-            // A 180-degree rotation followed by a horizontal flip gives a vertical flip.
-            images[0].RotateFlip(RotateFlipType.Rotate180FlipX);
-            images[1].RotateFlip(RotateFlipType.Rotate180FlipX);
+            mirror(images[0], false);
+            mirror(images[1], false);
 
             this.leftImage = images[0];
             this.rightImage = images[1];
 
             this.buildComposedImage();
+        }
+
+        /// <summary>
+        /// Mirrors the image in place, left to right or top to bottom. Image.RotateFlip does this
+        /// on Windows, but under libgdiplus it leaves a 32 bpp image unchanged or crashes.
+        /// </summary>
+        private static void mirror(Image image, bool horizontal)
+        {
+            Bitmap bitmap = (Bitmap)image;
+            BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            int bytesPerPixel = Image.GetPixelFormatSize(bitmap.PixelFormat) / 8;
+            byte[] pixels = new byte[data.Stride * data.Height];
+            byte[] mirrored = new byte[pixels.Length];
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            for (int y = 0; y < data.Height; y++)
+            {
+                for (int x = 0; x < data.Width; x++)
+                {
+                    int source = horizontal ? y * data.Stride + (data.Width - 1 - x) * bytesPerPixel : (data.Height - 1 - y) * data.Stride + x * bytesPerPixel;
+                    Array.Copy(pixels, source, mirrored, y * data.Stride + x * bytesPerPixel, bytesPerPixel);
+                }
+            }
+            System.Runtime.InteropServices.Marshal.Copy(mirrored, 0, data.Scan0, mirrored.Length);
+            bitmap.UnlockBits(data);
         }
 
         /// <summary>

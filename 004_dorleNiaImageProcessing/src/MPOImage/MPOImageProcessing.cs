@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace dorleNia.ImageProcessing.MPOImage
 {
@@ -17,14 +18,8 @@ namespace dorleNia.ImageProcessing.MPOImage
         /// </summary>
         public static Bitmap AdjustContrast(Bitmap image, double value)
         {
-            float factor = (float)Math.Max(0, 1 + value / 100);
-            float offset = 0.5f * (1 - factor);
-            return applyColorMatrix(image, new float[][] {
-                new float[] { factor, 0, 0, 0, 0 },
-                new float[] { 0, factor, 0, 0, 0 },
-                new float[] { 0, 0, factor, 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { offset, offset, offset, 0, 1 } });
+            double factor = Math.Max(0, 1 + value / 100);
+            return mapChannels(image, new double[] { factor, factor, factor }, 128 * (1 - factor));
         }
 
         /// <summary>
@@ -32,13 +27,7 @@ namespace dorleNia.ImageProcessing.MPOImage
         /// </summary>
         public static Bitmap AdjustBrightness(Bitmap image, double value)
         {
-            float offset = (float)(value / 100);
-            return applyColorMatrix(image, new float[][] {
-                new float[] { 1, 0, 0, 0, 0 },
-                new float[] { 0, 1, 0, 0, 0 },
-                new float[] { 0, 0, 1, 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { offset, offset, offset, 0, 1 } });
+            return mapChannels(image, new double[] { 1, 1, 1 }, 255 * value / 100);
         }
 
         /// <summary>
@@ -58,13 +47,8 @@ namespace dorleNia.ImageProcessing.MPOImage
                     sumB += c.B;
                 }
             }
-            double n = whiteBase.Width * whiteBase.Height;
-            return applyColorMatrix(image, new float[][] {
-                new float[] { (float)(255 * n / Math.Max(1, sumR)), 0, 0, 0, 0 },
-                new float[] { 0, (float)(255 * n / Math.Max(1, sumG)), 0, 0, 0 },
-                new float[] { 0, 0, (float)(255 * n / Math.Max(1, sumB)), 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { 0, 0, 0, 0, 1 } });
+            double n = 255.0 * whiteBase.Width * whiteBase.Height;
+            return mapChannels(image, new double[] { n / Math.Max(1, sumB), n / Math.Max(1, sumG), n / Math.Max(1, sumR) }, 0);
         }
 
         /// <summary>
@@ -137,15 +121,27 @@ namespace dorleNia.ImageProcessing.MPOImage
             return result;
         }
 
-        private static Bitmap applyColorMatrix(Bitmap image, float[][] matrix)
+        /// <summary>
+        /// Returns a 32 bpp copy with each channel set to value * scale + offset, kept within
+        /// 0..255; scale is given in the memory order blue, green, red.
+        /// </summary>
+        private static Bitmap mapChannels(Bitmap image, double[] scale, double offset)
         {
-            Bitmap result = new Bitmap(image.Width, image.Height);
+            Bitmap result = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
             using (Graphics g = Graphics.FromImage(result))
-            using (ImageAttributes attributes = new ImageAttributes())
             {
-                attributes.SetColorMatrix(new ColorMatrix(matrix));
-                g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height));
             }
+            BitmapData data = result.LockBits(new Rectangle(0, 0, result.Width, result.Height), ImageLockMode.ReadWrite, result.PixelFormat);
+            byte[] pixels = new byte[data.Stride * data.Height];
+            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                if (i % 4 == 3) continue;
+                pixels[i] = (byte)Math.Max(0, Math.Min(255, Math.Round(pixels[i] * scale[i % 4] + offset)));
+            }
+            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            result.UnlockBits(data);
             return result;
         }
     }
