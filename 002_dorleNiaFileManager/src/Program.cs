@@ -12,11 +12,10 @@ namespace dorleNia.FileManager
 		[STAThread]
 		static void Main(){
 			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\dorleNia\WorldWidePollen");
-			Application.EnableVisualStyles();
 			Form form = new Form();
 			form.Text = "dorleNia File Manager";
-			form.Size = new System.Drawing.Size(1200, 800);
 			FileManagerGUI fileManagerGUI = new FileManagerGUI();
+			form.ClientSize = fileManagerGUI.Size;
 			fileManagerGUI.Dock = DockStyle.Fill;
 			form.Controls.Add(fileManagerGUI);
 			fileManagerGUI.ReadImagePath();
