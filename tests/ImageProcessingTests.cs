@@ -203,6 +203,19 @@ namespace dorleNia.Tests
             Assert.True(histogram[0] > 200 && histogram[255] > 1000);
             Assert.Equal(histogram, CalculationHelper.Instance.HistogramCalculator(binary));
 
+            // A sub-rectangle binarises its own rows and leaves the others as they were.
+            var ramp = Picture(256, 10, Color.FromArgb(100, 100, 100), Color.FromArgb(100, 100, 100), 0);
+            using (var g = Graphics.FromImage(ramp)) g.FillRectangle(new SolidBrush(Color.FromArgb(200, 200, 200)), 128, 0, 128, 10);
+            ramp = new AForge.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721).Apply(ramp);
+            BitmapOperations.GMMThreshold = 128;
+            BitmapOperations.GMMApplyInPlace(ramp, new Rectangle(0, 2, 256, 4));
+            var data = ramp.LockBits(new Rectangle(0, 0, 256, 10), ImageLockMode.ReadOnly, ramp.PixelFormat);
+            var bytes = new byte[data.Stride * 10];
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+            ramp.UnlockBits(data);
+            Assert.Equal(new[] { 100, 200, 0, 255, 0, 255, 100, 200 },
+                new[] { 1, 2, 5, 6 }.SelectMany(y => new[] { bytes[y * data.Stride + 10], bytes[y * data.Stride + 200] }).Select(v => (int)v));
+
             var twoPeaks = new int[20];
             twoPeaks[3] = 10; twoPeaks[4] = 20; twoPeaks[5] = 10;
             twoPeaks[14] = 10; twoPeaks[15] = 20; twoPeaks[16] = 10;

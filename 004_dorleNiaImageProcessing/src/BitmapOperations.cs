@@ -109,7 +109,7 @@ namespace dorleNia.ImageProcessing
         public static void GMMApplyInPlace(Bitmap image, Rectangle rect)
         {
             // lock source bitmap data
-            BitmapData imageData = image.LockBits(rect, ImageLockMode.ReadWrite, image.PixelFormat);
+            BitmapData imageData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, image.PixelFormat);
 
             // The unlock is in finally so the bitmap is not left locked if the filter throws.
             try
