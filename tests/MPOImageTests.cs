@@ -174,6 +174,8 @@ namespace dorleNia.Tests
 
             image.ResizeImages();
             Assert.Equal(10, image.Width());
+            Assert.Equal(new Size(10, 10), image.leftImage.Size);
+            Assert.Equal(new Size(20, 10), image.stereoImage.Size);
         }
 
         static int FirstDark(Image image)

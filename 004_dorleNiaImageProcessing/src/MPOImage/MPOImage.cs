@@ -562,6 +562,9 @@ namespace dorleNia.ImageProcessing.MPOImage
             }
 
             this.images = resizedList;
+            this.leftImage = images[0];
+            this.rightImage = images[1];
+            this.buildComposedImage();
         }
 
         /// <summary>
