@@ -44,10 +44,14 @@ namespace dorleNia.Tests
         public void RayBurnerDrawsTheOutlineAroundTheCentreDisc()
         {
             var centre = new Point(80, 80);
-            var result = new RayBurner(20, 100).DoIt(Picture(160, 160, Color.White, DarkRed, 35, centre), out double averageLight);
+            var burner = new RayBurner(20, 100);
+            var result = burner.DoIt(Picture(160, 160, Color.White, DarkRed, 35, centre), out double averageLight);
 
             // Each pixel's grey is truncated before averaging: (150 + 40 + 40) / 3 gives 76.
             Assert.Equal(76, averageLight);
+            // The next image's centre is too bright to search, and its own light is reported.
+            burner.DoIt(Picture(160, 160, Color.White, Color.White, 0), out double nextLight);
+            Assert.Equal(255, nextLight);
             // The outline pen is (0, 14, 255): bluish pixels appear only where it was drawn, on the rim.
             int outline = 0;
             for (int x = 0; x < result.Width; x++)
@@ -121,6 +125,12 @@ namespace dorleNia.Tests
             // Centres closer than radius + 5 are merged into the first one.
             var circles = new[] { new AForge.Imaging.HoughCircle(10, 10), new AForge.Imaging.HoughCircle(49, 10), new AForge.Imaging.HoughCircle(50, 10) };
             Assert.Equal(new[] { new Point(10, 10), new Point(50, 10) }, AlgorithmsHelper.Instance.SearchMiddlePoints(35, circles));
+
+            // A point that leaves the ring is dropped, the last one too; two points make no triple.
+            var ring = new[] { new Point(130, 100), new Point(121, 121), new Point(100, 130), new Point(79, 121), new Point(70, 100), new Point(79, 79), new Point(100, 70) };
+            var pruned = AlgorithmsHelper.Instance.OutlierDelete(new HashSet<Point>(ring.Concat(new[] { new Point(157, 43) })));
+            Assert.Equal(ring, pruned);
+            Assert.Equal(2, AlgorithmsHelper.Instance.OutlierDelete(new HashSet<Point>(ring.Take(2))).Count);
         }
 
         [Fact]

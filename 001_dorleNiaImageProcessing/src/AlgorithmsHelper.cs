@@ -119,12 +119,12 @@ namespace dorleNia.ImageProcessing
         public HashSet<Point> OutlierDelete(HashSet<Point> pointSet)
         {
             var arr = pointSet.ToArray();
-            var n = arr.Length - 1;
-            // A single point is returned unchanged; an empty set gives n = -1 and the loop does
-            // not run.
-            if (n == 0) return pointSet;
+            var n = arr.Length;
+            // A triple needs three points, so a smaller set is returned unchanged. The indices wrap
+            // around, so the last point is the neighbour of the first.
+            if (n < 3) return pointSet;
 
-            for (int i = 0; i <= n; i++)
+            for (int i = 0; i < n; i++)
             {
                 var dista = (int)Math.Sqrt((arr[i].X - arr[(i + 1) % n].X) * (arr[i].X - arr[(i + 1) % n].X) + (arr[i].Y - arr[(i + 1) % n].Y) * (arr[i].Y - arr[(i + 1) % n].Y));
                 var distb = (int)Math.Sqrt((arr[(i + 1) % n].X - arr[(i + 2) % n].X) * (arr[(i + 1) % n].X - arr[(i + 2) % n].X) + (arr[(i + 1) % n].Y - arr[(i + 2) % n].Y) * (arr[(i + 1) % n].Y - arr[(i + 2) % n].Y));

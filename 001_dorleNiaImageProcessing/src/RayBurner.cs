@@ -73,6 +73,7 @@ namespace dorleNia.ImageProcessing
             #region Graustufen + Schwellwertoperation/Binarisierung + Keantendetektion
             var grey =
                 new Grayscale(0.299, 0.587, 0.114).Apply(averageImage);
+            averageImage.Dispose();
 
             new OtsuThreshold().ApplyInPlace(grey);
 
@@ -88,6 +89,7 @@ namespace dorleNia.ImageProcessing
             #endregion
 
             var pollenPoints = meanDist ? SearchContourMean(image, grey, middlePoints, minRadius, maxRadius, stepSize, max2min, outlierDelete) : SearchContourGMM(image, grey, middlePoints, minRadius, maxRadius, stepSize, max2min, outlierDelete);
+            grey.Dispose();
 
             return pollenPoints;
         }
@@ -99,6 +101,7 @@ namespace dorleNia.ImageProcessing
             #region Graustufen + Schwellwertoperation/Binarisierung + Keantendetektion
             var grey =
                 new Grayscale(0.299, 0.587, 0.114).Apply(averageImage);
+            averageImage.Dispose();
 
             new OtsuThreshold().ApplyInPlace(grey);
 
@@ -117,14 +120,15 @@ namespace dorleNia.ImageProcessing
             #endregion
 
             var pollenPoints = meanDist ? SearchContourMean(image, grey, middlePoints, minRadius, maxRadius, stepSize, max2min, outlierDelete) : SearchContourGMM(image, grey, middlePoints, minRadius, maxRadius, stepSize, max2min, outlierDelete);
+            grey.Dispose();
 
             return pollenPoints;
         }
 
         /// <summary>
-        /// Averages the grey level over the 11x11 window around middle, clipped to the image. It
-        /// passes only when the average lies strictly between the limits, and only then stores it
-        /// in averageLight.
+        /// Averages the grey level over the 11x11 window around middle, clipped to the image, and
+        /// stores it in averageLight. It passes only when the average lies strictly between the
+        /// limits.
         /// </summary>
         private bool isDarkEnough(Bitmap bitmap, int lowLimit, int highLimit, Point middle)
         {
@@ -158,10 +162,10 @@ namespace dorleNia.ImageProcessing
             if (pixel != 0)
             {
                 var average = (double)value / pixel;
+                averageLight = average;
                 if (average < highLimit && average > lowLimit)
                 {
                     ret = true;
-                    averageLight = average;
                 }
             }
 
