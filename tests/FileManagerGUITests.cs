@@ -36,6 +36,7 @@ namespace dorleNia.Tests
             Directory.CreateDirectory(roaming);
             root = Path.Combine(temp, "images");
             Directory.CreateDirectory(root);
+            form.ClientSize = gui.Size;
             gui.Dock = DockStyle.Fill;
             form.Controls.Add(gui);
             form.Show();
@@ -88,7 +89,7 @@ namespace dorleNia.Tests
         }
 
         /// <summary>Answers the next modal dialogs in turn, from the dialog's own message loop.</summary>
-        static void Answer(params Action<Form>[] answers)
+        internal static IDisposable Answer(params Action<Form>[] answers)
         {
             var queue = new Queue<Action<Form>>(answers);
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -102,6 +103,7 @@ namespace dorleNia.Tests
                 if (queue.Count == 0) timer.Dispose();
             };
             timer.Start();
+            return timer;
         }
 
         static IEnumerable<Control> All(Control control)
@@ -113,7 +115,7 @@ namespace dorleNia.Tests
             }
         }
 
-        static Action<Form> Press(string text)
+        internal static Action<Form> Press(string text)
         {
             return dialog => All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
         }
@@ -292,6 +294,9 @@ namespace dorleNia.Tests
             Directory.CreateDirectory(old);
             File.Copy(Directory.GetFiles(p1)[0], Path.Combine(old, "image (001, 001, 00300, 0021, 0005).jpg"));
             Project();
+            // Slides that appear after the list was filled are archived too.
+            foreach (string late in new[] { "OLD2", "OLD3" })
+                Directory.CreateDirectory(Path.Combine(root, "20200101", "proc", "glass", late));
 
             // Without an archive directory nothing is archived.
             Select("P1");
@@ -308,6 +313,7 @@ namespace dorleNia.Tests
             Click("BtFileManagerArchiveOlderThanClick");
             Assert.Single(Directory.GetFiles(Path.Combine(archive, "20200101", "proc", "glass", "OLD")));
             Assert.Equal(new[] { "archive.txt", "count.txt" }, Directory.GetFiles(old).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True(File.Exists(Path.Combine(root, "20200101", "proc", "glass", "OLD3", "archive.txt")));
             Assert.Equal(2, Directory.GetFiles(p1).Length);
             Assert.Equal("P1", Rows().Single()[3]);
 
@@ -351,6 +357,13 @@ namespace dorleNia.Tests
             Project();
             string selected = null;
             gui.DirectorySelected += (s, e) => selected = ((FileManagerGUI)s).filemanagerSelectedPath;
+            Select("P1");
+            Click("BtFileManagerAnalyseSlideClick");
+            Assert.Equal(root + "\\" + today + "\\proc\\glass\\P1\\", selected);
+
+            // A project handed to the control without images.txt.
+            File.Delete(Path.Combine(roaming, "images.txt"));
+            gui.setPathToImages(root);
             Select("P1");
             Click("BtFileManagerAnalyseSlideClick");
             Assert.Equal(root + "\\" + today + "\\proc\\glass\\P1\\", selected);

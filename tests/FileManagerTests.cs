@@ -103,14 +103,19 @@ namespace dorleNia.Tests
         public void LaneAndFrameAreSwappedInAFolder()
         {
             var fm = new FileManager(root, "P1", "glass", "pollen", false);
-            fm.SaveImage(Capture(), 1, 2, 350, 21, 5, true, 1);
+            fm.SaveImage(ImageProcessingTests.Picture(32, 24, Color.Blue, Color.Blue, 0), 1, 2, 350, 21, 5, true, 1);
+            fm.SaveImage(Capture(), 2, 1, 350, 21, 5, true, 1);
             fm.SaveImage(Capture(), 3, 4, 360, 22, 6, true, 1);
             string slide = fm.GetPath() + "\\";
 
+            // The swapped name of one image is the name of another; a failed move would show a message.
+            using (FileManagerGUITests.Answer(FileManagerGUITests.Press("OK")))
+                FileManager.ChangeLaneAndFrame(slide);
+            Assert.Equal(new[] { "image (001, 002, 00350, 0021, 0005).png", "image (002, 001, 00350, 0021, 0005).png", "image (004, 003, 00360, 0022, 0006).png" }, Names(slide));
+            using (var moved = new Bitmap(Path.Combine(root, today, "pollen", "glass", "P1", "image (002, 001, 00350, 0021, 0005).png")))
+                Assert.Equal(Color.Blue.ToArgb(), moved.GetPixel(0, 0).ToArgb());
             FileManager.ChangeLaneAndFrame(slide);
-            Assert.Equal(new[] { "image (002, 001, 00350, 0021, 0005).png", "image (004, 003, 00360, 0022, 0006).png" }, Names(slide));
-            FileManager.ChangeLaneAndFrame(slide);
-            Assert.Equal(new[] { "image (001, 002, 00350, 0021, 0005).png", "image (003, 004, 00360, 0022, 0006).png" }, Names(slide));
+            Assert.Equal(new[] { "image (001, 002, 00350, 0021, 0005).png", "image (002, 001, 00350, 0021, 0005).png", "image (003, 004, 00360, 0022, 0006).png" }, Names(slide));
         }
 
         [Fact]
@@ -131,6 +136,8 @@ namespace dorleNia.Tests
             Assert.Equal(1, grid[2, 1]);
             Assert.Equal(-1, grid[1, 1]);
             Assert.Throws<FileNotFoundException>(() => FileManager.GetResultArrayOfSlide(root, "20260101", "pollen", "glass", "P2"));
+            File.WriteAllLines(Path.Combine(root, "20260101_pollen_glass_P3.csv"), new[] { "Image;X;Y;Type" });
+            Assert.Empty(FileManager.GetResultArrayOfSlide(root, "20260101", "pollen", "glass", "P3"));
         }
     }
 }

@@ -276,14 +276,15 @@ namespace dorleNia.FileManager
         /// <summary>
         /// Swaps the first two bracket fields of every image in the folder. Running it twice
         /// restores the original order. The path must end in a separator, because it is
-        /// concatenated directly. The first failed move stops the loop and leaves the folder partly
-        /// renamed.
+        /// concatenated directly. Every file is first moved to its new name plus ".tmp", then
+        /// all of them to their new names, so a new name may be an old name of another file.
         /// </summary>
         public static void ChangeLaneAndFrame(string path)
         {
             string[] imgFiles = GetImageFiles(path);
 
             int n = imgFiles.Length;
+            List<string> newFilenames = new List<string>(n);
             try
             {
                 foreach (string file in imgFiles)
@@ -308,8 +309,11 @@ namespace dorleNia.FileManager
                         newFilename = path + "image (" + frame + ", " + lane + ", " + focus + ", " + contrast + ", " + contrastRed + ").png";
                     }
 
-                    File.Move(file, newFilename);
+                    File.Move(file, newFilename + ".tmp");
+                    newFilenames.Add(newFilename);
                 }
+                foreach (string newFilename in newFilenames)
+                    File.Move(newFilename + ".tmp", newFilename);
 
             }
             catch
@@ -498,17 +502,21 @@ namespace dorleNia.FileManager
         private static void writeMagnification(string filename, double magnification)
         {
             Stream imageStreamSource = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-            PngBitmapDecoder decoder = new PngBitmapDecoder(imageStreamSource, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
-            BitmapFrame bitmapFrame = decoder.Frames[0];
-            InPlaceBitmapMetadataWriter inPlaceBitmapMetadataWriter = bitmapFrame.CreateInPlaceBitmapMetadataWriter();
-            // TrySave reports whether the in-place writer can update this file. Only then
-            // is the magnification query set. Any failure is ignored and leaves the image
-            // saved without it.
-            if (inPlaceBitmapMetadataWriter.TrySave() == true)
+            try
             {
+                PngBitmapDecoder decoder = new PngBitmapDecoder(imageStreamSource, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+                BitmapFrame bitmapFrame = decoder.Frames[0];
+                InPlaceBitmapMetadataWriter inPlaceBitmapMetadataWriter = bitmapFrame.CreateInPlaceBitmapMetadataWriter();
+                // The magnification query is set first, then TrySave writes it into the file
+                // if the in-place writer can update it. A failure leaves the image saved
+                // without it, and the stream is closed in any case.
                 inPlaceBitmapMetadataWriter.SetQuery("/Text/Magnification", magnification.ToString());
+                inPlaceBitmapMetadataWriter.TrySave();
             }
-            imageStreamSource.Close();
+            finally
+            {
+                imageStreamSource.Close();
+            }
         }
 
         /// <summary>
@@ -578,13 +586,14 @@ namespace dorleNia.FileManager
 
                 filename = Path.GetFileNameWithoutExtension(file);
 
-                // FromFile keeps the source locked, and the image is not disposed in this loop.
+                // FromFile keeps the source locked until the image is disposed after saving.
                 image = System.Drawing.Image.FromFile(file, true);
 
                 if (embedOriginalFilename)
                     SaveImage(image, laneNumber, frameNumber, 0, 0, -1, ChangeSpaceToUnderScore(filename), -1);
                 else
                     SaveImage(image, laneNumber, frameNumber, 0, 0, -1, true, -1);
+                image.Dispose();
 
                 frameNumber += 1;
                 // Each lane holds 64 frames. For example, the 65th file goes to lane 2, frame 1,
@@ -852,41 +861,48 @@ namespace dorleNia.FileManager
             //Read from file
             string line;
             StreamReader file = new StreamReader(filename);
-            // The first line is read and discarded as a header. An empty file yields an empty
-            // count table.
-            if ((line = file.ReadLine()) != null)
+            try
             {
-                while ((line = file.ReadLine()) != null)
+                // The first line is read and discarded as a header. An empty file yields an empty
+                // count table.
+                if ((line = file.ReadLine()) != null)
                 {
-                    string[] linedata = line.Split(new char[] { ';' });
-                    // Only rows whose fourth column starts with an uppercase letter are counted. A
-                    // row with fewer than four columns, or an empty fourth column, throws.
-                    string sign = linedata[3];
-                    char privacyLabel = sign[0];
-                    if (char.IsUpper(privacyLabel))
+                    while ((line = file.ReadLine()) != null)
                     {
-                        string imageFilename = linedata[0];
-                        int n;
-                        bool contained = countDictionary.TryGetValue(imageFilename, out n);
-                        if (contained)
+                        string[] linedata = line.Split(new char[] { ';' });
+                        // Only rows whose fourth column starts with an uppercase letter are counted. A
+                        // row with fewer than four columns, or an empty fourth column, throws.
+                        string sign = linedata[3];
+                        char privacyLabel = sign[0];
+                        if (char.IsUpper(privacyLabel))
                         {
-                            countDictionary.Remove(imageFilename);
-                            countDictionary.Add(imageFilename, ++n);
-                        }
-                        else
-                        {
-                            countDictionary.Add(imageFilename, 1);
+                            string imageFilename = linedata[0];
+                            int n;
+                            bool contained = countDictionary.TryGetValue(imageFilename, out n);
+                            if (contained)
+                            {
+                                countDictionary.Remove(imageFilename);
+                                countDictionary.Add(imageFilename, ++n);
+                            }
+                            else
+                            {
+                                countDictionary.Add(imageFilename, 1);
+                            }
                         }
                     }
                 }
             }
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
 
             List<string> imageList = new List<string>(countDictionary.Keys);
 
             // The minimum values are collected but not used. The grid always starts at index 0.
-            int minLane = int.MaxValue, maxLane = int.MinValue;
-            int minFrame = int.MaxValue, maxFrame = int.MinValue;
+            // The maximums start at -1, so a file without counted rows gives an empty grid.
+            int minLane = int.MaxValue, maxLane = -1;
+            int minFrame = int.MaxValue, maxFrame = -1;
 
             foreach (string name1 in imageList)
             {

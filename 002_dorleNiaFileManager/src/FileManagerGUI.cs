@@ -108,7 +108,10 @@ namespace dorleNia.FileManager{
 			// if the image folder is missing.
 			bool includeArchive = cbFileManagerIncludeArchiveData.Checked;
 			string pathAndFilenameAll = GetRoamingDirectory()+ "//images.dat";
-				StreamWriter fileFilenameList = File.CreateText(pathAndFilenameAll);
+			StreamWriter fileFilenameList = File.CreateText(pathAndFilenameAll);
+			// The writer is closed in finally, so an error while walking the folders does not
+			// leave images.dat open.
+			try{
 				// The header line becomes the grid's column names in fileMamagerFillDirectories,
 				// so its seven fields must stay in step with each data line written below.
 				fileFilenameList.WriteLine("Date;Process;Slide type;Name;Count;Results;Archive");
@@ -161,8 +164,10 @@ namespace dorleNia.FileManager{
 						}
 					}
 				}
+			}finally{
 				fileFilenameList.Close();
-				return pathAndFilenameAll;
+			}
+			return pathAndFilenameAll;
 		}
 		
 		/// <summary>
@@ -239,8 +244,7 @@ namespace dorleNia.FileManager{
 		/// <returns>The image path</returns>
 		private string fileManagerGetImagePath(){
 			// Falls back to the roaming folder itself when images.txt does not exist. The path
-			// stored by BtOpenDirectoryClick ends in a backslash, so callers append folder names
-			// directly.
+			// stored by BtOpenDirectoryClick ends in a backslash.
 			string pathDataFile = GetRoamingDirectory();
 			string pathFile = GetRoamingDirectory()+ "\\images.txt";
 			if (File.Exists(pathFile)){
@@ -278,7 +282,7 @@ namespace dorleNia.FileManager{
 				// The path is rebuilt from the first four grid cells, which must hold date,
 				// process, slide type and name in that order, as written by
 				// fileManagerCreateDirectoryFile.
-				returnString = fileManagerGetImagePath()+dirDate+"\\"+dirProcess+"\\"+dirSlidetype+
+				returnString = pathToImages.TrimEnd('\\')+"\\"+dirDate+"\\"+dirProcess+"\\"+dirSlidetype+
 					"\\"+dirName+"\\";
 				ilFileManager.Images.Clear();
 				string filter = "*"+fileExtension;
@@ -302,6 +306,8 @@ namespace dorleNia.FileManager{
 					lvFileManager.Items.Add(item1);
 				}
 			}catch(Exception){
+				// A folder that cannot be read counts as nothing selected.
+				returnString = string.Empty;
 			}
 			return returnString;
 		}
@@ -389,7 +395,7 @@ namespace dorleNia.FileManager{
 			bool jpg;
 			if (fileExtension == ".jpg")jpg = true ;
 			else jpg = false;
-			FileManager fm = new FileManager(fileManagerGetImagePath(),jpg);
+			FileManager fm = new FileManager(pathToImages,jpg);
 			int numberImages = fm.NumberOfImagesInDirectory(dirDate,dirProcess,dirSlidetype,dirName);
 			DialogResult result = MessageBox.Show("You are about to delete "+numberImages+" files!", "Please confirm",MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 			if (result == DialogResult.OK){
@@ -427,7 +433,7 @@ namespace dorleNia.FileManager{
 			bool jpg;
 			if (fileExtension == ".jpg")jpg = true ;
 			else jpg = false;
-			FileManager fm = new FileManager(fileManagerGetImagePath(),jpg);
+			FileManager fm = new FileManager(pathToImages,jpg);
 			int numberImages = fm.NumberOfImagesInDirectoryForCleaning(dirDate,dirProcess,dirSlidetype,dirName);
 			DialogResult result = MessageBox.Show("You are about to delete "+numberImages+" files!", "Please confirm",MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 			if (result == DialogResult.OK){
@@ -463,7 +469,7 @@ namespace dorleNia.FileManager{
 			bool jpg;
 			if (fileExtension == ".jpg")jpg = true ;
 			else jpg = false;
-			FileManager fm = new FileManager(fileManagerGetImagePath(),jpg);
+			FileManager fm = new FileManager(pathToImages,jpg);
 			int numberImages = fm.NumberOfImagesInDirectoryForCleaningAll(dirDate,dirProcess,dirSlidetype,dirName);
 			DialogResult result = MessageBox.Show("You are about to delete "+numberImages+" files!", "Please confirm",MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 			if (result == DialogResult.OK){
@@ -641,53 +647,60 @@ namespace dorleNia.FileManager{
 			int days = mapOlderThanIndexToDays();
 			//update images.dat
 			string pathAndFilenameAll = fileManagerCreateDirectoryFile();
+			// An empty name means the image folder is missing, so there is nothing to archive.
+			if (pathAndFilenameAll == string.Empty) return;
+			// The grid is filled from the same listing, so grid row i matches data line i below.
+			fileMamagerFillDirectories(pathAndFilenameAll);
 			StreamReader fileFilenameList = File.OpenText(pathAndFilenameAll);
 			string s = fileFilenameList.ReadLine();
 			string[] columnarray = s.Split(';');
 			int i = 0;
 			long totalSize = 0;
 			long slideSize = 0;
-			while(!fileFilenameList.EndOfStream){
-				slideSize = 0;
-				// Grid row i is taken to match data line i of images.dat, which holds only while
-				// the grid was filled from the same listing. If the file has more lines than the
-				// grid has rows, indexing fails.
-				dgvFileManager.FirstDisplayedScrollingRowIndex = dgvFileManager.Rows[i].Index; 
-				dgvFileManager.Refresh();
-				dgvFileManager.CurrentCell =  dgvFileManager.Rows[i].Cells[1];
-				dgvFileManager.Rows[i].Selected = true;
-				Application.DoEvents();
-				s = fileFilenameList.ReadLine();
-				columnarray = s.Split(';');
-				string entryDate = columnarray[0];
-				// The date folder name must start with eight digits in year, month, day order
-				// (yyyyMMdd); anything else throws here and stops the loop.
-				int iday = Convert.ToInt32(entryDate.Substring(0,4));
-				int imonth = Convert.ToInt32(entryDate.Substring(4,2));
-				int iyear = Convert.ToInt32(entryDate.Substring(6,2));
-				DateTime DateOfImages = new DateTime(iday,imonth,iyear);
-				DateTime ArchiveSince = DateTime.Today.AddDays(-days);
-				int result = DateTime.Compare(DateOfImages,ArchiveSince);
-				// Only slides strictly older than today minus the chosen number of days are
-				// archived.
-				if (result < 0){
-					string ast = fileManagerGetImagePath()+columnarray[0]+"\\"+columnarray[1]+"\\"+columnarray[2]+"\\"+columnarray[3]+"\\";
-					slideSize = FileManager.GetDirectorySize(ast);
-					totalSize += slideSize;
-					// Free space is read again for every slide, since each archived slide uses up
-					// part of the drive.
-					DriveInfo infoD = new DriveInfo(filemanagerArchivePath); 
-					double spaceOnDrive = (double)infoD.TotalFreeSpace;
-					lblFileManagerArchiveSpaceOnDrive.Text = (spaceOnDrive/(1024.0*1048576.0)).ToString(".00") +" GB";
-					// A slide that does not fit is skipped without a message, and the loop
-					// continues with the next one.
-					if (slideSize < spaceOnDrive){
-						FileManager.ArchiveToFolder(ast, filemanagerArchivePath,columnarray[0],columnarray[1],columnarray[2],columnarray[3]);
+			try{
+				while(!fileFilenameList.EndOfStream){
+					slideSize = 0;
+					// Grid row i shows data line i of images.dat, whose slide is selected while it
+					// is checked.
+					dgvFileManager.FirstDisplayedScrollingRowIndex = dgvFileManager.Rows[i].Index; 
+					dgvFileManager.Refresh();
+					dgvFileManager.CurrentCell =  dgvFileManager.Rows[i].Cells[1];
+					dgvFileManager.Rows[i].Selected = true;
+					Application.DoEvents();
+					s = fileFilenameList.ReadLine();
+					columnarray = s.Split(';');
+					string entryDate = columnarray[0];
+					// The date folder name must start with eight digits in year, month, day order
+					// (yyyyMMdd); anything else throws here and stops the loop, and the reader is
+					// closed in finally.
+					int iday = Convert.ToInt32(entryDate.Substring(0,4));
+					int imonth = Convert.ToInt32(entryDate.Substring(4,2));
+					int iyear = Convert.ToInt32(entryDate.Substring(6,2));
+					DateTime DateOfImages = new DateTime(iday,imonth,iyear);
+					DateTime ArchiveSince = DateTime.Today.AddDays(-days);
+					int result = DateTime.Compare(DateOfImages,ArchiveSince);
+					// Only slides strictly older than today minus the chosen number of days are
+					// archived.
+					if (result < 0){
+						string ast = pathToImages.TrimEnd('\\')+"\\"+columnarray[0]+"\\"+columnarray[1]+"\\"+columnarray[2]+"\\"+columnarray[3]+"\\";
+						slideSize = FileManager.GetDirectorySize(ast);
+						totalSize += slideSize;
+						// Free space is read again for every slide, since each archived slide uses up
+						// part of the drive.
+						DriveInfo infoD = new DriveInfo(filemanagerArchivePath); 
+						double spaceOnDrive = (double)infoD.TotalFreeSpace;
+						lblFileManagerArchiveSpaceOnDrive.Text = (spaceOnDrive/(1024.0*1048576.0)).ToString(".00") +" GB";
+						// A slide that does not fit is skipped without a message, and the loop
+						// continues with the next one.
+						if (slideSize < spaceOnDrive){
+							FileManager.ArchiveToFolder(ast, filemanagerArchivePath,columnarray[0],columnarray[1],columnarray[2],columnarray[3]);
+						}
 					}
+					i++;
 				}
-				i++;
+			}finally{
+				fileFilenameList.Close();
 			}
-			fileFilenameList.Close();
 			// Rebuilt again, because archived slides now carry archive.txt and drop out of the
 			// list unless archived data is included.
 			pathAndFilenameAll = fileManagerCreateDirectoryFile();
@@ -756,7 +769,7 @@ namespace dorleNia.FileManager{
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		void BtFileManagerImportClick(object sender, EventArgs e){
-			string path = fileManagerGetImagePath();
+			string path = pathToImages;
 			// Spaces are replaced because the three names become folder levels that are later
 			// joined and split by plain string handling.
 			string name = FileManager.ChangeSpaceToUnderScore(tbFileManagerImportName.Text);
@@ -783,8 +796,8 @@ namespace dorleNia.FileManager{
 				if (Directory.Exists(path)){
 					lblFileManagerProjectDirectory.Text = path;
 					string pathFile = GetRoamingDirectory()+ "\\images.txt";
-					// Stored with a trailing backslash so fileManagerGetImagePath results can be
-					// joined directly with folder names.
+					// Stored with a trailing backslash, as ReadImagePath reads it back; slide
+					// paths trim it before joining folder names.
 					System.IO.File.WriteAllText(pathFile,path+"\\");
 					
 					setPathToImages(path);					
