@@ -203,14 +203,25 @@ namespace dorleNia.Tests
         [Fact]
         public void GmmBinarisesAndSplitsTheHistogram()
         {
-            var picture = Picture(40, 40, Color.FromArgb(200, 200, 200), Color.FromArgb(60, 60, 60), 10, new Point(20, 20));
+            // A grey disc on a lighter ground, both above 128 and each spread over five levels: the
+            // split of the two peaks, not a fixed level, decides.
+            var picture = new Bitmap(40, 40, PixelFormat.Format24bppRgb);
+            int disc = 0;
+            for (int x = 0; x < 40; x++)
+                for (int y = 0; y < 40; y++)
+                {
+                    bool inside = (x - 20) * (x - 20) + (y - 20) * (y - 20) < 100;
+                    if (inside) disc++;
+                    int grey = (inside ? 150 : 230) + (x + y) % 5 - 2;
+                    picture.SetPixel(x, y, Color.FromArgb(grey, grey, grey));
+                }
             var binary = BitmapOperations.GMMApplyInPlace(picture);
             Assert.Equal(PixelFormat.Format8bppIndexed, binary.PixelFormat);
 
             int[] histogram = BitmapOperations.HistogramCalculator(binary);
             Assert.Equal(40 * 40, histogram.Sum());
-            Assert.Equal(40 * 40, histogram[0] + histogram[255]);
-            Assert.True(histogram[0] > 200 && histogram[255] > 1000);
+            Assert.Equal(disc, histogram[0]);
+            Assert.Equal(40 * 40 - disc, histogram[255]);
             Assert.Equal(histogram, CalculationHelper.Instance.HistogramCalculator(binary));
 
             // A sub-rectangle binarises its own rows and leaves the others as they were.
@@ -296,6 +307,13 @@ namespace dorleNia.Tests
             Assert.Equal(Color.White.ToArgb(), result.GetPixel(4, 4).ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), result.GetPixel(4, 5).ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), result.GetPixel(0, 0).ToArgb());
+
+            // The step above is taken straight up, not from the diagonal.
+            var above = Picture(5, 5, Color.FromArgb(100, 100, 100), Color.Black, 0);
+            above.SetPixel(2, 1, Color.FromArgb(200, 200, 200));
+            var diagonal = Picture(5, 5, Color.FromArgb(50, 50, 50), Color.Black, 0);
+            diagonal.SetPixel(1, 1, Color.FromArgb(250, 250, 250));
+            Assert.Equal(100, BitmapOperations.StackResult(new[] { above, diagonal }).GetPixel(2, 2).R);
         }
 
         [Fact]

@@ -85,6 +85,20 @@ namespace dorleNia.Tests
             Assert.True(Near(Color.Red, At(MPOImage.GetPreviewImage(mpo), 5, 5)));
             Assert.Equal(new Size(20, 15), MPOImage.GetPreviewImage(mpo, 20).Size);
 
+            // A plain photo serves as both halves; a file that cannot be decoded is handed on as an error.
+            string photo = Path.Combine(dir, "photo.jpg"), broken = Path.Combine(dir, "broken.mpo");
+            File.WriteAllBytes(photo, left);
+            File.WriteAllBytes(broken, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 });
+            using (FileManagerGUITests.Answer(FileManagerGUITests.Press("OK")))
+            {
+                var single = new MPOImage(photo);
+                Assert.Equal(1, single.NumberOfImages());
+                Assert.True(Near(Color.Red, At(single.rightImage, 5, 5)));
+                Assert.Equal(new Size(40, 30), single.stereoImage.Size);
+            }
+            using (FileManagerGUITests.Answer(FileManagerGUITests.Press("OK")))
+                Assert.ThrowsAny<ArgumentException>(() => new MPOImage().Read(broken));
+
             // The copy is independent of the original.
             var copy = new MPOImage(image);
             copy.flipHorizontal();

@@ -38,13 +38,16 @@ namespace dorleNia.ImageProcessing
                 gp.AddEllipse(0 - r, 0 - r, 2 * r, 2 * r);
 
                 System.Drawing.Region rg = new System.Drawing.Region(gp);
+                gp.Dispose();
 
                 // The circular clip stops DrawImage from touching the corners, which keep the new
                 // bitmap's transparent black.
                 gr.SetClip(rg, System.Drawing.Drawing2D.CombineMode.Replace);
+                rg.Dispose();
 
                 System.Drawing.Bitmap bmoriginal = new Bitmap(img);
                 gr.DrawImage(bmoriginal, new Rectangle(-r, -r, 2 * r, 2 * r), new Rectangle(cx - r, cy - r, 2 * r, 2 * r), GraphicsUnit.Pixel);
+                bmoriginal.Dispose();
 
                 int actualPixels = 0;
                 int sumR = 0;
@@ -94,9 +97,9 @@ namespace dorleNia.ImageProcessing
                 throw new System.FormatException("Source pixel format is not supported by this filter.");
 
             int[] arr = HistogramCalculator(image);
-            // The threshold is fixed at 128 before the pass, so pixels at 128 or above become
-            // white.
-            GMMThreshold = 128;
+            // GaussMixture puts bins 0 to its split into the dark half, so pixels above the split
+            // become white.
+            GMMThreshold = GaussMixture(arr) + 1;
 
             GMMApplyInPlace(image, new Rectangle(0, 0, image.Width, image.Height));
             return image;
@@ -588,8 +591,10 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap redbitmap = RED(bitmap);
             Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
             System.Drawing.Bitmap grayBitmap = filter.Apply(redbitmap);
+            redbitmap.Dispose();
 
-            return Contrast(grayBitmap, 1, 0, 255, -1, false);
+            using (grayBitmap)
+                return Contrast(grayBitmap, 1, 0, 255, -1, false);
 
         }
 
@@ -598,8 +603,10 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap redbitmap = RED(bitmap);
             Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
             System.Drawing.Bitmap grayBitmap = filter.Apply(redbitmap);
+            redbitmap.Dispose();
 
-            return Contrast(grayBitmap, 1, 0, 255, -1, false);
+            using (grayBitmap)
+                return Contrast(grayBitmap, 1, 0, 255, -1, false);
 
         }
 
@@ -612,8 +619,10 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap redbitmap = REDNeigh(bitmap, factor1, factor2);
             Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
             System.Drawing.Bitmap grayBitmap = filter.Apply(redbitmap);
+            redbitmap.Dispose();
 
-            return Contrast(grayBitmap, 1, 0, 255, -1, false);
+            using (grayBitmap)
+                return Contrast(grayBitmap, 1, 0, 255, -1, false);
 
         }
 
@@ -622,8 +631,10 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap bluebitmap = BLUE(bitmap);
             Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
             System.Drawing.Bitmap grayBitmap = filter.Apply(bluebitmap);
+            bluebitmap.Dispose();
 
-            return Contrast(grayBitmap, 1, 0, 255, -1, false);
+            using (grayBitmap)
+                return Contrast(grayBitmap, 1, 0, 255, -1, false);
 
         }
 
@@ -636,8 +647,10 @@ namespace dorleNia.ImageProcessing
             System.Drawing.Bitmap bluebitmap = BLUENeigh(bitmap);
             Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
             System.Drawing.Bitmap grayBitmap = filter.Apply(bluebitmap);
+            bluebitmap.Dispose();
          
-            return Contrast(grayBitmap, 1, 0, 255, -1, false);           
+            using (grayBitmap)
+                return Contrast(grayBitmap, 1, 0, 255, -1, false);           
 
         }
 
@@ -870,6 +883,7 @@ namespace dorleNia.ImageProcessing
 
             bitmap.UnlockBits(data);
             grayBitmap.UnlockBits(dataGray);
+            grayBitmap.Dispose();
 
             return contrast;
         }
@@ -912,7 +926,7 @@ namespace dorleNia.ImageProcessing
                         int valRight = image[index].GetPixel(x + 1, y).R;
                         int valBelow = image[index].GetPixel(x, y + 1).R;
                         int valLeft = image[index].GetPixel(x - 1, y).R;
-                        int valAbove = image[index].GetPixel(x - 1, y-1).R;
+                        int valAbove = image[index].GetPixel(x, y-1).R;
 
                         int dRight = Math.Abs(val - valRight);
                         int dBelow = Math.Abs(val - valBelow);

@@ -227,6 +227,7 @@ namespace dorleNia.ImageProcessing.MPOImage
             destBitmap = original.Clone(destRect, original.PixelFormat);
             Image imgR = destBitmap as Image;
             this.images.Add(imgR);
+            original.Dispose();
 
 
             if (images.Count == 0)
@@ -377,13 +378,16 @@ namespace dorleNia.ImageProcessing.MPOImage
                 }
                 else
                 {
+                    // A plain photo holds a single image, which then serves as both halves.
                     this.leftImage = images[0];
-                    this.rightImage = images[1];
+                    this.rightImage = images.Count > 1 ? images[1] : images[0];
                     if (this.swapLeftAndRight) this.BuildCrossEyed(); else this.BuildRelaxed();
                 }
             }
             catch( Exception ex ){
+                // The error is shown and handed on, so callers do not go on without images.
                 System.Windows.Forms.MessageBox.Show(ex.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                throw;
             }
             finally
             {
@@ -466,6 +470,7 @@ namespace dorleNia.ImageProcessing.MPOImage
                     g.DrawImage(this.images[i], new Rectangle(iDestP, 0, this.images[i].Width, totalHeight), new Rectangle(0, 0, this.images[i].Width, this.images[i].Height), GraphicsUnit.Pixel);
                     iDestP += this.images[i].Width;
                 }
+                g.Dispose();
             }
             catch
             {
@@ -504,6 +509,7 @@ namespace dorleNia.ImageProcessing.MPOImage
                     g.DrawImage(this.images[i], new Rectangle(iDestP, 0, this.images[i].Width, totalHeight), new Rectangle(0, 0, this.images[i].Width, this.images[i].Height), GraphicsUnit.Pixel);
                     iDestP += this.images[i].Width;
                 }
+                g.Dispose();
             }
             catch
             {
@@ -578,12 +584,16 @@ namespace dorleNia.ImageProcessing.MPOImage
             g.DrawImage(this.leftImage, dest_rect, source_rect, GraphicsUnit.Pixel);
             this.leftImage = b.Clone() as Bitmap;
             this.images[0] = this.leftImage;
+            g.Dispose();
+            b.Dispose();
 
             b = new Bitmap(dest_rect.Width, dest_rect.Height);
             g = Graphics.FromImage(b);
             g.DrawImage(this.rightImage, dest_rect, source_rect, GraphicsUnit.Pixel);
             this.rightImage = b.Clone() as Bitmap;
             this.images[1] = this.rightImage;
+            g.Dispose();
+            b.Dispose();
 
             this.buildComposedImage();
         }
