@@ -109,8 +109,8 @@ namespace dorleNia.FileManager{
 			bool includeArchive = cbFileManagerIncludeArchiveData.Checked;
 			string pathAndFilenameAll = GetRoamingDirectory()+ "//images.dat";
 			StreamWriter fileFilenameList = File.CreateText(pathAndFilenameAll);
-			// The writer is closed in finally, so an error while walking the folders does not
-			// leave images.dat open.
+			// The writer is closed in finally, on the early return and when walking the folders
+			// fails, so images.dat is not left open.
 			try{
 				// The header line becomes the grid's column names in fileMamagerFillDirectories,
 				// so its seven fields must stay in step with each data line written below.
@@ -118,7 +118,6 @@ namespace dorleNia.FileManager{
 				DirectoryInfo directory = new DirectoryInfo(pathToImages);
 				if (!directory.Exists){
 					DialogResult result = MessageBox.Show("File system corrupt. Image directory is missing.", "Please confirm",MessageBoxButtons.OK, MessageBoxIcon.Error);
-					fileFilenameList.Close();
 					return string.Empty;
 				}
 				foreach (DirectoryInfo dirDate in directory.GetDirectories()){
